@@ -1,0 +1,23 @@
+using System.Text.Json;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp;
+using Volo.Abp.Authorization.Permissions;
+using Volo.Abp.Users;
+using Zalvotia.Ics.Attendance;
+using Zalvotia.Ics.Attendance.Permissions;
+using Zalvotia.Ics.Attendance.Records;
+
+using var app = await AbpApplicationFactory.CreateAsync<AttendanceApplicationModule>();
+await app.InitializeAsync();
+var user = app.ServiceProvider.GetRequiredService<CurrentUser>();
+(user.Id, user.Name) = (Guid.NewGuid(), "Alice");
+app.ServiceProvider.GetRequiredService<PermissionChecker>().Grant(user.Id.Value, AttendancePermissions.GetAll());
+
+var leaves = app.ServiceProvider.GetRequiredService<IAttendanceLeaveAppService>();
+void Print(string title, object value) => Console.WriteLine($"{title}: {JsonSerializer.Serialize(value)}");
+var sick = await leaves.CreateAsync(new() { StartTime = DateTime.Today, EndTime = DateTime.Today, LeaveDays = 1 });
+Print("Created", sick);
+Print("Created", await leaves.CreateAsync(new() { StartTime = DateTime.Today, LeaveHours = 4, Reason = "Dentist" }));
+Print("Listed", await leaves.GetListAsync(new()));
+Print("Reset", await leaves.ResetAsync(sick.Id, new() { IsReset = true, ResetReason = "Back early" }));
+await app.ShutdownAsync();
