@@ -16,9 +16,9 @@ app.ServiceProvider.GetRequiredService<PermissionChecker>().Grant(user.Id.Value,
 var leaves = app.ServiceProvider.GetRequiredService<IAttendanceLeaveAppService>();
 void Print(string title, object value) => Console.WriteLine($"{title}: {JsonSerializer.Serialize(value)}");
 var today = DateTime.Today;
-var sick = await leaves.CreateAsync(new() { StartTime = today, EndTime = today, LeaveDays = 1 });
-Print("Created", sick);
+var fullDay = await leaves.CreateAsync(new() { StartTime = today, EndTime = today, LeaveDays = 1 });
+Print("Created", fullDay);
 Print("Created", await leaves.CreateAsync(new() { StartTime = today, EndTime = today, LeaveHours = 4, Reason = "Dentist" }));
 Print("Listed", await leaves.GetListAsync(new()));
-Print("Reset", await leaves.ResetAsync(sick.Id, new() { IsReset = true, ResetReason = "Back early" }));
+Print("Reset", await leaves.ResetAsync(fullDay.Id, new() { IsReset = true, ResetReason = "Back early" }));
 await app.ShutdownAsync();
