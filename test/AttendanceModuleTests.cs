@@ -70,20 +70,20 @@ public class AttendanceModuleTests : IAsyncLifetime
             LeavePermissions.Reset, LeavePermissions.Delete);
         var draft = await Leaves.GetDefaultAsync();
         Assert.Equal((Alice, DateTime.Today), (draft.EmployeeId, draft.EndTime));
-        var sick = await Leaves.CreateAsync(new() { LeaveDays = 1, LeaveHours = 2 });
+        var personal = await Leaves.CreateAsync(new() { LeaveDays = 1, LeaveHours = 2 });
         await Leaves.CreateAsync(Leave(3));
         await Leaves.CreateAsync(Leave(2));
         var page = await Leaves.GetListAsync(new() { LeaveType = AttendanceLeaveType.Annual, Sorting = "LeaveDays desc", MaxResultCount = 1 });
         Assert.Equal((2L, 3d), (page.TotalCount, Assert.Single(page.Items).LeaveDays));
         Assert.Equal(3, (await Leaves.GetListAsync(new())).TotalCount);
 
-        await Leaves.ResetAsync(sick.Id, new() { IsReset = true, ResetReason = "Back" });
-        await Leaves.UpdateAsync(sick.Id, new() { LeaveDays = 4 });
-        var got = await Leaves.GetAsync(sick.Id);
+        await Leaves.ResetAsync(personal.Id, new() { IsReset = true, ResetReason = "Back" });
+        await Leaves.UpdateAsync(personal.Id, new() { LeaveDays = 4 });
+        var got = await Leaves.GetAsync(personal.Id);
         Assert.Equal((Alice.ToString(), 4d, 0d, true, "Back"),
             (got.EmployeeName, got.LeaveDays, got.LeaveHours, got.IsReset, got.ResetReason));
-        await Leaves.DeleteAsync(sick.Id);
-        await Assert.ThrowsAsync<EntityNotFoundException>(() => Leaves.GetAsync(sick.Id));
+        await Leaves.DeleteAsync(personal.Id);
+        await Assert.ThrowsAsync<EntityNotFoundException>(() => Leaves.GetAsync(personal.Id));
     }
 
     [Fact]
